@@ -1,0 +1,46 @@
+/*
+ * Shared enums for starting animations or tweens: Trigger names the input events, and Direction
+ * and DisableCondition both use -1 for reverse and 1 for forward.
+ */
+using UnityEngine;
+
+namespace AnimationOrTween
+{
+	public enum Trigger
+	{
+		OnClick,
+		OnHover,
+		OnPress,
+		OnHoverTrue,
+		OnHoverFalse,
+		OnPressTrue,
+		OnPressFalse,
+		OnActivate,
+		OnActivateTrue,
+		OnActivateFalse,
+		OnDoubleClick,
+		OnSelect,
+		OnSelectTrue,
+		OnSelectFalse,
+	}
+
+	public enum Direction
+	{
+		Reverse = -1,
+		Toggle = 0,
+		Forward = 1,
+	}
+
+	public enum DisableCondition
+	{
+		DisableAfterReverse = -1,
+		DoNotDisable = 0,
+		DisableAfterForward = 1,
+	}
+	
+	public enum EnableCondition
+	{
+		DoNothing = 0,
+		EnableThenPlay = 1,
+	}
+}

@@ -1,0 +1,101 @@
+/*
+ * Keeps one helicopter at this spawn point. While active, Update starts a coroutine whenever none
+ * exists; the coroutine waits spawnDelay seconds, then instantiates the prefab here under the name
+ * "helicopter". Once the instance is destroyed, Unity reports the reference as null and the flag
+ * is cleared, so a new cycle begins.
+ */
+using UnityEngine;
+using System.Collections;
+
+public class SpawnPoints : MonoBehaviour {
+	
+	public GameObject helicopterPrefab;
+	public GameObject activeHelicopter;
+
+	public bool SpawnPointActive       = true;
+	public bool spawningHelicopter     = false;
+	public bool helicopterExists       = false;
+	public bool gameIsOver			   = false;
+	public float spawnDelay 			 = 30f; 
+	
+	
+	// Use this for initialization
+	void Start () {
+		
+	}
+	
+	void Update () {
+		
+		if(SpawnPointActive)
+		{
+			if(activeHelicopter == null && !helicopterExists)
+			{
+				StartCoroutine(SpawnNewHelicopter());
+			}
+			
+			else if(activeHelicopter == null && helicopterExists)
+			{
+				
+				helicopterExists = false;
+				
+			}
+		}
+		else
+		{
+			// Destroys only this component, not its GameObject, which ends further spawning.
+			Destroy(this);
+		}
+	}
+	
+	
+	
+	
+	IEnumerator SpawnNewHelicopter()
+	{
+		// Game is not over, it is time to spawn a new helicoper 
+		if(!gameIsOver)
+		{
+			if(helicopterPrefab == null)
+			{
+				Debug.LogWarning("helicopter prefab is null!!!!!!!!!!!!!!");
+			}
+			
+			yield return new WaitForSeconds(spawnDelay);
+			// Rechecked after the wait so that a coroutine still pending when another one spawned
+			// does not add a second helicopter.
+			if(!helicopterExists)
+			{
+				helicopterExists = true;
+				activeHelicopter = Instantiate(helicopterPrefab, new Vector3(gameObject.transform.position.x,gameObject.transform.position.y,gameObject.transform.position.z), Quaternion.identity) as GameObject;
+				activeHelicopter.gameObject.name = "helicopter";
+				helicopterExists = true;
+			}
+		}
+	}
+	
+	
+	public void Removehelicopters()
+	{
+		// destroy helicopter
+		if(activeHelicopter != null)
+		{
+			Destroy(activeHelicopter);
+			
+		}
+		
+	}
+
+	public void RemovehelicoptersGameIsOver()
+	{
+		// destroy helicopter
+		if(activeHelicopter != null)
+		{
+			Destroy(activeHelicopter);
+			
+		}
+		
+		// Once this is set, later spawn coroutines skip their whole body, so no more helicopters
+		// appear.
+		gameIsOver = true;
+	}
+}
