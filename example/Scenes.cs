@@ -21,6 +21,7 @@ public static class Scenes
 		Host.AddScene("EndOfGame", () => { });
 	}
 
+	// The position is local to the parent, when there is one.
 	public static GameObject Make(string name, Vector3 position, GameObject parent = null)
 	{
 		GameObject made = new GameObject(name);
@@ -28,7 +29,7 @@ public static class Scenes
 		{
 			made.transform.parent = parent.transform;
 		}
-		made.transform.position = position;
+		made.transform.localPosition = position;
 		return made;
 	}
 
@@ -100,14 +101,14 @@ public static class Scenes
 	{
 		int firstCandyID = (name[name.Length - 1] - '0') * 10;
 		LevelBase(name);
+		Checkpoint("RespawnCylinder", new Vector3(0, 1, 0), true);
 		Candy(firstCandyID + 1, new Vector3(-4, 1, 0));
 		Candy(firstCandyID + 2, new Vector3(-8, 1, 0));
 		Candy(firstCandyID + 3, new Vector3(0, 1, -6));
 		Enemy(EnemyAnimation.EnemyType.Ghost, new Vector3(0, 1, 20));
 	}
 
-	// The HUD, the GameController with its sounds, the ground, the exit portal and a starting
-	// checkpoint that spawns Lenzo at the origin.
+	// The HUD, the GameController with its sounds, the ground and the exit portal.
 	public static GameController LevelBase(string name)
 	{
 		GameObject face = Make("LenzoFaceSprite", Vector3.zero);
@@ -152,25 +153,25 @@ public static class Scenes
 		Box(ground, new Vector3(200, 1, 200), false);
 
 		Box(Add<NextLevelPortal>(Make("NextLevelPortal", new Vector3(10, 1, 0))).gameObject, new Vector3(2, 2, 2), true);
-
-		GameObject checkpoint = Make("RespawnCylinder", new Vector3(0, 1, 0));
-		checkpoint.tag = "Respawns";
-		Box(checkpoint, new Vector3(1, 2, 1), true);
-		Add<RespawnCylinder>(checkpoint, r => { r.startingCheckPoint = true; r.LenzoPrefab = LenzoPrefab(); });
 		return controller;
 	}
 
-	// Lenzo: one model child per costume, each with its animations and a fist in front.
+	public static RespawnCylinder Checkpoint(string name, Vector3 position, bool starting)
+	{
+		GameObject checkpoint = Make(name, position);
+		checkpoint.tag = "Respawns";
+		Box(checkpoint, new Vector3(1, 2, 1), true);
+		return Add<RespawnCylinder>(checkpoint, r => { r.startingCheckPoint = starting; r.LenzoPrefab = LenzoPrefab(); });
+	}
+
 	public static GameObject LenzoPrefab()
 	{
 		GameObject lenzo = Prefab("Lenzo");
 		Box(lenzo, new Vector3(1, 2, 1), false);
 		Add<Rigidbody>(lenzo);
-		GameObject model = Make("LenzoModel", Vector3.zero, lenzo);
 		PlayerGameObject player = Add<PlayerGameObject>(lenzo, p =>
 		{
 			p.testingCharCostumes = false;
-			p.animationGameObject = model;
 			p.LenzoCam = Add<LenzoCameraGO>(Make("LenzoCam", new Vector3(0, 3, 8), lenzo)).gameObject;
 			p.walkSpeed = 4;
 			p.Sprintspeed = 8;
@@ -182,17 +183,25 @@ public static class Scenes
 			p.animationsController = new Playeranimations[7];
 			p.AttackScript = new LenzoFist[7];
 		});
+		player.animationGameObject = Costumes(lenzo, player.LenzoCostumeArray, player.animationsController, player.AttackScript);
+		return lenzo;
+	}
+
+	// A Lenzo's model: one child per costume, each with its animations and a fist in front.
+	public static GameObject Costumes(GameObject lenzo, GameObject[] costumes, Playeranimations[] animations, LenzoFist[] fists)
+	{
+		GameObject model = Make("LenzoModel", Vector3.zero, lenzo);
 		for (int i = 0; i < 7; i++)
 		{
 			GameObject costume = Make("LenzoCostume" + i, Vector3.zero, model);
 			Clips(costume, Playeranimations.animationPunchName, 0.4f, Playeranimations.animationWasHitName, 0.5f, Playeranimations.animationJumpName, 0.6f, Playeranimations.animationHitGroundName, 0.2f);
-			player.LenzoCostumeArray[i] = costume;
-			player.animationsController[i] = Add<Playeranimations>(costume, a => a.LenzonsCurrentCostume = (Playeranimations.LenzosCostumes)i);
+			costumes[i] = costume;
+			animations[i] = Add<Playeranimations>(costume, a => a.LenzonsCurrentCostume = (Playeranimations.LenzosCostumes)i);
 			GameObject hand = Make("LenzoHand", new Vector3(0, 0, -0.8f), costume);
 			Box(hand, new Vector3(0.5f, 0.5f, 0.5f), true);
-			player.AttackScript[i] = Add<LenzoFist>(hand, f => f.resetPunchTime = 0.3f);
+			fists[i] = Add<LenzoFist>(hand, f => f.resetPunchTime = 0.3f);
 		}
-		return lenzo;
+		return model;
 	}
 
 	public static CandyCollectible Candy(int id, Vector3 position)
@@ -209,8 +218,8 @@ public static class Scenes
 		GameObject enemy = Make(type.ToString(), position);
 		Box(enemy, new Vector3(8, 4, 8), true);
 		Clips(enemy, EnemyAnimation.ghostAttackAnimation, 1f, EnemyAnimation.jackAttackAnimation, 1f);
-		GameObject sphere = Make("attackSphere", position + new Vector3(0, 0, 1), enemy);
-		GameObject paw = type == EnemyAnimation.EnemyType.Ghost ? sphere : Make("attackSphere", position + new Vector3(1, 0, 1), enemy);
+		GameObject sphere = Make("attackSphere", new Vector3(0, 0, 1), enemy);
+		GameObject paw = type == EnemyAnimation.EnemyType.Ghost ? sphere : Make("attackSphere", new Vector3(1, 0, 1), enemy);
 		Box(sphere, Vector3.one, false);
 		if (paw != sphere)
 		{

@@ -216,6 +216,7 @@ if(!enemyIsDead)
 	SFX_lenzoPunchsource.Play();
 }
 	enemyIsDead = true;
+	animationController.enemyIsDead = true;
 	Debug.Log("I've Been Hit");
 	animationController.PlayDeathAnimation();
 	// spawn particles for when the character has died
@@ -256,6 +257,7 @@ if(!enemyIsDead)
 	SFX_lenzoPunchsource.Play();
 }
 	enemyIsDead = true;
+	animationController.enemyIsDead = true;
 	Debug.Log("I've Been Hit");
 	animationController.PlayDeathAnimation();
 	// spawn particles for when the character has died

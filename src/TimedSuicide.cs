@@ -1,6 +1,6 @@
 /*
- * Destroys the whole GameObject timeToDelete seconds after InitDestroyDelay is called, by waiting
- * in a coroutine.
+ * Destroys the whole GameObject timeTilDeath seconds after it starts (Start calls
+ * InitDestroyDelay), by waiting in a coroutine.
  */
 using UnityEngine;
 using System.Collections;
@@ -9,7 +9,7 @@ public class TimedSuicide : MonoBehaviour {
 	public float  timeTilDeath;
 	// Use this for initialization
 	void Start () {
-	
+		InitDestroyDelay(timeTilDeath);
 	}
 	
 	// Update is called once per frame

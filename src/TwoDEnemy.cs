@@ -56,7 +56,7 @@ void Update ()
 
 void UpdateMovementDirection()
 {
-	transform.Translate(new Vector3(currentmovementSpeed, 0, 0) * Time.deltaTime);
+	transform.Translate(new Vector3(currentmovementSpeed, 0, 0) * Time.deltaTime, Space.World);
 	
 			//Play Move Animation
 	enemyAnimationController.PlayMoveAnimation();

@@ -10,11 +10,21 @@ static class Play
 {
 	public static GameObject Lenzo { get { return GameObject.Find("Lenzo_GO"); } }
 
-	// Resets the engine, registers the scene under that name and plays its first frames.
-	public static void Scene(string name, Action build)
+	public static void Scene(string name, Action build = null)
 	{
 		Host.Reset();
-		Host.AddScene(name, build);
+		Load(name, build);
+	}
+
+	// Registers the example's scenes and this one (when built here), loads it and plays its first
+	// frames; PlayerPrefs stay as they are.
+	public static void Load(string name, Action build = null)
+	{
+		Scenes.Register();
+		if (build != null)
+		{
+			Host.AddScene(name, build);
+		}
 		Host.Load(name);
 		Host.Run(0.1f);
 	}

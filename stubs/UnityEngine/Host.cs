@@ -14,6 +14,8 @@ namespace UnityEngine
 	public static class Host
 	{
 		public const float Step = 0.02f;
+		// Waits end within this much of their time, so that 50 steps make a second.
+		const double Tolerance = 1e-5;
 
 		internal class Routine
 		{
@@ -115,7 +117,7 @@ namespace UnityEngine
 			}
 			foreach (Routine routine in routines.ToArray())
 			{
-				if (routine.steppedFrame < frame && time >= routine.resumeAt && routines.Contains(routine))
+				if (routine.steppedFrame < frame && time >= routine.resumeAt - Tolerance && routines.Contains(routine))
 					Advance(routine);
 			}
 			EndOfFrame();
@@ -126,8 +128,8 @@ namespace UnityEngine
 
 		static void EndOfFrame()
 		{
-			List<KeyValuePair<Object, double>> due = destroys.FindAll(pair => pair.Value <= time);
-			destroys.RemoveAll(pair => pair.Value <= time);
+			List<KeyValuePair<Object, double>> due = destroys.FindAll(pair => pair.Value <= time + Tolerance);
+			destroys.RemoveAll(pair => pair.Value <= time + Tolerance);
 			foreach (KeyValuePair<Object, double> pair in due)
 				DestroyNow(pair.Key);
 			if (pendingLevel == null)
