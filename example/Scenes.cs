@@ -211,9 +211,27 @@ public static class Scenes
 		return Add<CandyCollectible>(candy, c => { c.IDNum = id; c.candyGameObjects = new[] { Prefab("GummiBears"), Prefab("Peppermints"), Prefab("CandyCorn") }; });
 	}
 
-	// An enemy with its sight trigger, attack spheres and punch sound; a ghost has one sphere,
-	// which also fills the right-paw slot.
+	// An enemy with its sight trigger, attack spheres and punch sound.
 	public static EnemyAI Enemy(EnemyAnimation.EnemyType type, Vector3 position)
+	{
+		EnemyAnimation animation = EnemyBody(type, position);
+		GameObject particle = Prefab("DeathParticle");
+		Add<TimedSuicide>(particle, t => t.timeTilDeath = 1);
+		return Add<EnemyAI>(animation.gameObject, e =>
+		{
+			e.animationController = animation;
+			e.distancethreshold = 1.5f;
+			e.roamingMovementSpeed = 1;
+			e.pursuitMovementSpeed = 2;
+			e.movementRadius = 5;
+			e.timeToTurn = 1;
+			e.SFX_lenzoPunchsource = Sound(animation.gameObject);
+			e.deathParticle = particle;
+		});
+	}
+
+	// A ghost has one attack sphere, which also fills the right-paw slot.
+	public static EnemyAnimation EnemyBody(EnemyAnimation.EnemyType type, Vector3 position)
 	{
 		GameObject enemy = Make(type.ToString(), position);
 		Box(enemy, new Vector3(8, 4, 8), true);
@@ -225,19 +243,6 @@ public static class Scenes
 		{
 			Box(paw, Vector3.one, false);
 		}
-		EnemyAnimation animation = Add<EnemyAnimation>(enemy, a => { a.currentEnemyType = type; a.attackCollider = sphere; a.attackColliderrightPaw = paw; });
-		GameObject particle = Prefab("DeathParticle");
-		Add<TimedSuicide>(particle, t => t.timeTilDeath = 1);
-		return Add<EnemyAI>(enemy, e =>
-		{
-			e.animationController = animation;
-			e.distancethreshold = 1.5f;
-			e.roamingMovementSpeed = 1;
-			e.pursuitMovementSpeed = 2;
-			e.movementRadius = 5;
-			e.timeToTurn = 1;
-			e.SFX_lenzoPunchsource = Sound(enemy);
-			e.deathParticle = particle;
-		});
+		return Add<EnemyAnimation>(enemy, a => { a.currentEnemyType = type; a.attackCollider = sphere; a.attackColliderrightPaw = paw; });
 	}
 }

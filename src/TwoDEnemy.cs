@@ -47,7 +47,7 @@ void Update ()
 	{
 	UpdateMovementDirection();
 	}
-	else
+	else if (enemyAnimationController.attacking)
 	{
 	
 	enemyAnimationController.PlayAttackAnimation();
