@@ -61,9 +61,9 @@ public class SpawnPoints : MonoBehaviour {
 			}
 			
 			yield return new WaitForSeconds(spawnDelay);
-			// Rechecked after the wait so that a coroutine still pending when another one spawned
-			// does not add a second helicopter.
-			if(!helicopterExists)
+			// Rechecked after the wait so that a coroutine still pending when another one spawned,
+			// or when the game ended, does not add a helicopter.
+			if(!helicopterExists && !gameIsOver)
 			{
 				helicopterExists = true;
 				activeHelicopter = Instantiate(helicopterPrefab, new Vector3(gameObject.transform.position.x,gameObject.transform.position.y,gameObject.transform.position.z), Quaternion.identity) as GameObject;
@@ -94,8 +94,8 @@ public class SpawnPoints : MonoBehaviour {
 			
 		}
 		
-		// Once this is set, later spawn coroutines skip their whole body, so no more helicopters
-		// appear.
+		// Once this is set, later spawn coroutines skip their whole body and pending ones spawn
+		// nothing, so no more helicopters appear.
 		gameIsOver = true;
 	}
 }
