@@ -14,10 +14,6 @@ namespace UnityEngine
 
 		public string tag = "Untagged";
 
-		public GameObject() : this("New Game Object")
-		{
-		}
-
 		public GameObject(string name)
 		{
 			this.name = name;
@@ -128,9 +124,6 @@ namespace UnityEngine
 		}
 
 		public T GetComponent<T>() where T : Component { return gameObject.GetComponent<T>(); }
-		public Component GetComponent(string type) { return gameObject.GetComponent(type); }
-		public void SendMessage(string methodName) { gameObject.SendMessage(methodName, null); }
-		public void SendMessage(string methodName, object value) { gameObject.SendMessage(methodName, value); }
 
 		// Called on a component made by Instantiate once its fields are copied.
 		internal virtual void Cloned()

@@ -10,9 +10,7 @@ namespace UnityEngine
 	public enum ForceMode
 	{
 		Force,
-		Acceleration,
-		Impulse,
-		VelocityChange
+		Impulse
 	}
 
 	public class Collider : Component
@@ -45,7 +43,7 @@ namespace UnityEngine
 		public void AddForce(float x, float y, float z, ForceMode mode)
 		{
 			Vector3 force = new Vector3(x, y, z);
-			velocity = velocity + (mode == ForceMode.Impulse || mode == ForceMode.VelocityChange ? force : force * Time.deltaTime);
+			velocity = velocity + (mode == ForceMode.Impulse ? force : force * Time.deltaTime);
 		}
 
 		public void AddExplosionForce(float explosionForce, Vector3 explosionPosition, float explosionRadius)
