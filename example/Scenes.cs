@@ -100,8 +100,7 @@ public static class Scenes
 	public static void Level(string name)
 	{
 		int firstCandyID = (name[name.Length - 1] - '0') * 10;
-		LevelBase(name);
-		Checkpoint("RespawnCylinder", new Vector3(0, 1, 0), true);
+		LevelWithLenzo(name);
 		Candy(firstCandyID + 1, new Vector3(-4, 1, 0));
 		Candy(firstCandyID + 2, new Vector3(-8, 1, 0));
 		Candy(firstCandyID + 3, new Vector3(0, 1, -6));
@@ -154,6 +153,13 @@ public static class Scenes
 
 		Box(Add<NextLevelPortal>(Make("NextLevelPortal", new Vector3(10, 1, 0))).gameObject, new Vector3(2, 2, 2), true);
 		return controller;
+	}
+
+	// A level whose starting checkpoint spawns Lenzo at the origin.
+	public static void LevelWithLenzo(string name)
+	{
+		LevelBase(name);
+		Checkpoint("RespawnCylinder", new Vector3(0, 1, 0), true);
 	}
 
 	public static RespawnCylinder Checkpoint(string name, Vector3 position, bool starting)

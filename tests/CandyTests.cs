@@ -8,8 +8,7 @@ public class CandyTests
 	{
 		Play.Scene("Level1", () =>
 		{
-			Scenes.LevelBase("Level1");
-			Scenes.Checkpoint("RespawnCylinder", new Vector3(0, 1, 0), true);
+			Scenes.LevelWithLenzo("Level1");
 			Scenes.Candy(1, new Vector3(-4, 1, 0));
 			Scenes.Candy(2, new Vector3(-8, 1, 0));
 		});

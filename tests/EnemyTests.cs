@@ -8,8 +8,7 @@ public class EnemyTests
 	{
 		Play.Scene("Level1", () =>
 		{
-			Scenes.LevelBase("Level1");
-			Scenes.Checkpoint("RespawnCylinder", new Vector3(0, 1, 0), true);
+			Scenes.LevelWithLenzo("Level1");
 			Scenes.Enemy(type, position);
 		});
 		return Play.Find<EnemyAI>(type.ToString());

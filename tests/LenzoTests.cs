@@ -14,8 +14,7 @@ public class LenzoTests
 		}
 		Play.Load("Level1", () =>
 		{
-			Scenes.LevelBase("Level1");
-			Scenes.Checkpoint("RespawnCylinder", new Vector3(0, 1, 0), true);
+			Scenes.LevelWithLenzo("Level1");
 		});
 		Host.Run(0.1f);
 		return Play.Lenzo.GetComponent<PlayerGameObject>();

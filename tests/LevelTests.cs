@@ -3,11 +3,11 @@ using Xunit;
 
 public class LevelTests
 {
-	static void CollectAllCandy()
+	static void CollectAllCandy(int level)
 	{
-		foreach (string candy in new[] { "Candy11", "Candy12", "Candy13" })
+		for (int candy = 1; candy <= 3; candy++)
 		{
-			Play.Lenzo.transform.position = GameObject.Find(candy).transform.position;
+			Play.Lenzo.transform.position = GameObject.Find("Candy" + (level * 10 + candy)).transform.position;
 			Host.Run(0.04f);
 		}
 	}
@@ -19,7 +19,7 @@ public class LevelTests
 		Host.Run(0.5f);
 		Assert.Null(GameObject.Find("NextLevelPortal"));
 		Assert.Null(GameObject.Find("CollectedAllCandyLabel"));
-		CollectAllCandy();
+		CollectAllCandy(1);
 		GameObject portal = GameObject.Find("NextLevelPortal");
 		Assert.NotNull(GameObject.Find("CollectedAllCandyLabel"));
 
@@ -34,11 +34,7 @@ public class LevelTests
 		Host.Reset();
 		PlayerPrefs.SetString("UnlockedLenzoCostume6", "CostumeCollected");
 		Play.Load("Level3");
-		foreach (string candy in new[] { "Candy31", "Candy32", "Candy33" })
-		{
-			Play.Lenzo.transform.position = GameObject.Find(candy).transform.position;
-			Host.Run(0.04f);
-		}
+		CollectAllCandy(3);
 		Assert.Equal("CostumeCollected", PlayerPrefs.GetString("UnlockedLenzoCostume1"));
 		Assert.Equal("Unlocked \n Explorer Lenzo", Play.Find<UILabel>("CharacterUnLock_textLabel").text);
 

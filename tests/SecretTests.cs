@@ -5,8 +5,7 @@ public class SecretTests
 {
 	static void SecretLevel2(string name, Vector3 triggerPosition, bool returnToPreviousLevel)
 	{
-		Scenes.LevelBase(name);
-		Scenes.Checkpoint("RespawnCylinder", new Vector3(0, 1, 0), true);
+		Scenes.LevelWithLenzo(name);
 		GameObject trigger = Scenes.Make("SecretPortal", triggerPosition);
 		Scenes.Box(trigger, new Vector3(1, 2, 1), true);
 		Scenes.Add<LoadLevelTrigger>(trigger, t =>
@@ -137,8 +136,7 @@ public class SecretTests
 	{
 		Play.Scene("Level1", () =>
 		{
-			Scenes.LevelBase("Level1");
-			Scenes.Checkpoint("RespawnCylinder", new Vector3(0, 1, 0), true);
+			Scenes.LevelWithLenzo("Level1");
 			Scenes.Checkpoint("LaterCylinder", new Vector3(-6, 1, 0), false);
 		});
 		RespawnCylinder first = Play.Find<RespawnCylinder>("RespawnCylinder");
