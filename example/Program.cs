@@ -1,7 +1,7 @@
 /*
  * The example host: plays Unity's part for the game's scripts. It registers the build's scenes,
- * loads the character menu and reads commands from standard input, one a line, until the input
- * ends:
+ * loads the character menu, plays its first frame (as in Unity, no input comes before Start) and
+ * reads commands from standard input, one a line, until the input ends:
  *   press NAME        an NGUI press and release sent to the object of that name
  *   KEY... SECONDS    holds those keys (Unity's names; mouse0 and mouse1 for the buttons) for
  *                     that many seconds of game time; SECONDS alone holds nothing
@@ -18,6 +18,7 @@ class Program
 	{
 		Scenes.Register();
 		Host.Load("MainMenu");
+		Host.Run(Host.Step);
 		string line;
 		while ((line = Console.ReadLine()) != null)
 		{

@@ -139,7 +139,7 @@ public void PlayDeathAnimation()
 
 IEnumerator InitcharacteAttackSequence()
 {
-	if (!enemyIsDead)
+	if (!enemyIsDead && !attacking)
 	{
 	yield return new WaitForSeconds(0.5f);
 

@@ -34,7 +34,7 @@ public class MainMenuController : MonoBehaviour {
             analogueStickMoved = true;
 			SelectLastCostume();
         } 
-		else if(Input.GetAxis("PC360_LeftStick_Horizontal") > -0.1 && analogueStickMoved && Input.GetAxis("PC360_LeftStick_Horizontal") < 0.0f)
+		else if(Input.GetAxis("PC360_LeftStick_Horizontal") > -0.1 && analogueStickMoved && Input.GetAxis("PC360_LeftStick_Horizontal") <= 0.0f)
         {
             analogueStickMoved = false;
         }

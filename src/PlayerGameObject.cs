@@ -221,6 +221,7 @@ public GameObject[] LenzoCostumeArray = new GameObject[7];
 			
 			pauseButtonPressed = true;
 			Debug.Log("PauseButtonPessed");
+			GameController.instance.PauseGame();
 			
 			
 		}else  if (Input.GetAxis("PC360_Startbutton") == 0 && pauseButtonPressed == true || Input.GetKeyUp(KeyCode.Q) && pauseButtonPressed == true){
@@ -390,12 +391,13 @@ public GameObject[] LenzoCostumeArray = new GameObject[7];
 		{
 			
 			//Pause Game
-			if(Input.GetAxis("MAC360_Startbutton") > 0 || Input.GetKeyUp(KeyCode.Q)){
+			if(Input.GetAxis("MAC360_Startbutton") > 0 && pauseButtonPressed == false || Input.GetKeyUp(KeyCode.Q)){
 				
 				GameController.instance.PauseGame();
 				
 				
 			}
+			pauseButtonPressed = Input.GetAxis("MAC360_Startbutton") > 0;
 			//Player Speed
 			if(Input.GetAxis("MAC360_RightBumper") > 0){
 				

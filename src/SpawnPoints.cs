@@ -1,5 +1,5 @@
 /*
- * Keeps one helicopter at this spawn point. While active, Update starts a coroutine whenever none
+ * Keeps one helicopter here. While active, Update starts a coroutine (one at a time) whenever none
  * exists; the coroutine waits spawnDelay seconds, then instantiates the prefab here under the name
  * "helicopter". Once the instance is destroyed, Unity reports the reference as null and the flag
  * is cleared, so a new cycle begins.
@@ -28,8 +28,9 @@ public class SpawnPoints : MonoBehaviour {
 		
 		if(SpawnPointActive)
 		{
-			if(activeHelicopter == null && !helicopterExists)
+			if(activeHelicopter == null && !helicopterExists && !spawningHelicopter)
 			{
+				spawningHelicopter = true;
 				StartCoroutine(SpawnNewHelicopter());
 			}
 			
@@ -61,8 +62,9 @@ public class SpawnPoints : MonoBehaviour {
 			}
 			
 			yield return new WaitForSeconds(spawnDelay);
-			// Rechecked after the wait so that a coroutine still pending when another one spawned,
-			// or when the game ended, does not add a helicopter.
+			spawningHelicopter = false;
+			// Rechecked after the wait so that a coroutine still pending when the game ended does
+			// not add a helicopter.
 			if(!helicopterExists && !gameIsOver)
 			{
 				helicopterExists = true;

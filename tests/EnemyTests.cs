@@ -108,9 +108,15 @@ public class EnemyTests
 		Host.Run(1f);
 		Assert.True(pauser.transform.position.x > -1.5f);
 
-		Scenes.Box(Scenes.Make("Lenzo_GO_SideScrolling", walker.transform.position), Vector3.one, false);
+		GameObject lenzo = Scenes.Make("Lenzo_GO_SideScrolling", walker.transform.position);
+		Scenes.Box(lenzo, Vector3.one, false);
 		Host.Run(0.6f);
 		Assert.True(walker.animation.IsPlaying("attack"));
 		Assert.NotNull(GameObject.Find("activeAttackSphere"));
+		lenzo.transform.position = new Vector3(0, 100, 0);
+		float attackedAt = walker.transform.position.x;
+		Host.Run(2f);
+		Assert.True(walker.animation.IsPlaying("walk"));
+		Assert.True(walker.transform.position.x > attackedAt + 1);
 	}
 }

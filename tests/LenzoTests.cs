@@ -121,6 +121,29 @@ public class LenzoTests
 	}
 
 	[Fact]
+	public void QOrTheStartButtonPausesOncePerPress()
+	{
+		Spawn(0);
+		Play.Hold(0.1f, "q");
+		Host.Run(0.1f);
+		Assert.Equal(0.01f, Time.timeScale);
+		Assert.NotNull(GameObject.Find("PauseLabel"));
+		Play.Hold(0.1f, "q");
+		Host.Run(0.1f);
+		Assert.Equal(1f, Time.timeScale);
+
+		Application.platform = RuntimePlatform.OSXPlayer;
+		Host.SetAxis("MAC360_Startbutton", 1);
+		Host.Run(0.4f);
+		Host.SetAxis("MAC360_Startbutton", 0);
+		Host.Run(0.1f);
+		Assert.True(GameController.instance.GamePaused);
+		Host.SetAxis("MAC360_Startbutton", 1);
+		Host.Run(0.1f);
+		Assert.False(GameController.instance.GamePaused);
+	}
+
+	[Fact]
 	public void AnActiveAttackSphereDestroysLenzo()
 	{
 		PlayerGameObject lenzo = Spawn(0);

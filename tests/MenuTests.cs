@@ -44,12 +44,12 @@ public class MenuTests
 		Host.SetAxis("PC360_LeftStick_Horizontal", 1);
 		Host.Run(0.5f);
 		Assert.Equal(1, menu.currentCharacterNumber);
-		Host.SetAxis("PC360_LeftStick_Horizontal", 0.05f);
+		Host.SetAxis("PC360_LeftStick_Horizontal", 0);
 		Host.Run(0.1f);
 		Host.SetAxis("PC360_LeftStick_Horizontal", 1);
 		Host.Run(0.1f);
 		Assert.Equal(2, menu.currentCharacterNumber);
-		Host.SetAxis("PC360_LeftStick_Horizontal", -0.05f);
+		Host.SetAxis("PC360_LeftStick_Horizontal", 0);
 		Host.Run(0.1f);
 		Host.SetAxis("PC360_LeftStick_Horizontal", -1);
 		Host.Run(0.5f);

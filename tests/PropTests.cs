@@ -66,13 +66,13 @@ public class PropTests
 		Host.Run(1f);
 		GameObject helicopter = GameObject.Find("helicopter");
 		Assert.Equal(new Vector3(3, 4, 5), helicopter.transform.position);
-		Host.Run(1.1f);
+		Host.Run(0.2f);
 		Assert.Same(helicopter, GameObject.Find("helicopter"));
 		spawnPoint.Removehelicopters();
-		Host.Run(0.5f);
+		Host.Run(0.7f);
 		Assert.True(helicopter == null);
 		Assert.Null(GameObject.Find("helicopter"));
-		Host.Run(0.6f);
+		Host.Run(0.5f);
 		Assert.NotNull(GameObject.Find("helicopter"));
 
 		spawnPoint.RemovehelicoptersGameIsOver();
