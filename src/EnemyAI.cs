@@ -96,7 +96,7 @@ void Update ()
 					if(isMovingToStartingPoint)
 					{
 					transform.eulerAngles = new Vector3 (initialTransformRotation.x , initialTransformRotation.y , initialTransformRotation.z);
-					sitInTheSamespot = false;
+					ResetMovementVariables();
 					}					
 								
 				}
@@ -214,13 +214,13 @@ if (other.gameObject.name == "LenzoPunch")
 if(!enemyIsDead)
 {
 	SFX_lenzoPunchsource.Play();
+	// spawn particles for when the character has died
+	StartCoroutine(PlayDeathParticle());
 }
 	enemyIsDead = true;
 	animationController.enemyIsDead = true;
 	Debug.Log("I've Been Hit");
 	animationController.PlayDeathAnimation();
-	// spawn particles for when the character has died
-	StartCoroutine(PlayDeathParticle());
 	
 	// DELETE
 	Destroy(gameObject , 0.5f);
@@ -255,13 +255,13 @@ if (other.gameObject.name == "LenzoPunch")
 if(!enemyIsDead)
 {
 	SFX_lenzoPunchsource.Play();
+	// spawn particles for when the character has died
+	StartCoroutine(PlayDeathParticle());
 }
 	enemyIsDead = true;
 	animationController.enemyIsDead = true;
 	Debug.Log("I've Been Hit");
 	animationController.PlayDeathAnimation();
-	// spawn particles for when the character has died
-	StartCoroutine(PlayDeathParticle());
 	
 	// DELETE
 	Destroy(gameObject , 0.5f);

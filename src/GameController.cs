@@ -277,7 +277,7 @@ public class GameController : MonoBehaviour {
 			if (LenzoCostumeHeadIcon != null) {
 				LenzoCostumeHeadIcon.SetActive (GamePaused);
 			}
-			Time.fixedDeltaTime = 1F;
+			Time.fixedDeltaTime = 0.02F;
 			Time.timeScale = 1F;
 		} else {
 			GamePaused = true;

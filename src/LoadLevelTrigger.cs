@@ -97,9 +97,9 @@ public class LoadLevelTrigger : MonoBehaviour {
 			{
 				
 				PlayerPrefs.SetString("lastLevelLoaded",Application.loadedLevelName);
+				PlayerPrefs.Save();
+				Application.LoadLevel(sceneToLoad);
 			}
-			PlayerPrefs.Save();
-			Application.LoadLevel(sceneToLoad);
 		}
 	}
 
@@ -178,9 +178,9 @@ public class LoadLevelTrigger : MonoBehaviour {
 			{
 				
 				PlayerPrefs.SetString("lastLevelLoaded",Application.loadedLevelName);
+				PlayerPrefs.Save();
+				Application.LoadLevel(sceneToLoad);
 			}
-			PlayerPrefs.Save();
-			Application.LoadLevel(sceneToLoad);
 		}
 		
 		

@@ -275,7 +275,10 @@ public GameObject[] LenzoCostumeArray = new GameObject[7];
 		}
 
 			
+		if(Input.GetMouseButton(0) == false && Input.GetAxis("PC360_Xbutton") == 0 && Input.GetMouseButton(1) == false)
+		{
 			attacking = false;
+		}
 		
 		if(!Input.GetKey("up") && !Input.GetKey("down") && !Input.GetKey("left") && !Input.GetKey("right") && !Input.GetKey("w") && !Input.GetKey("a") && !Input.GetKey("s") && !Input.GetKey("d") && Input.GetAxis("PC360_Abutton") == 0 && Input.GetAxis("PC360_LeftStick_Vertical") <0.1 && Input.GetAxis("PC360_LeftStick_Vertical") >-0.1 && Input.GetAxis("PC360_LeftStick_Horizontal") > -0.1 && Input.GetAxis("PC360_LeftStick_Horizontal") < 0.1 )
 		{
@@ -440,7 +443,10 @@ public GameObject[] LenzoCostumeArray = new GameObject[7];
 			}
 			
 			
-			attacking = false;
+			if(Input.GetMouseButton(0) == false && Input.GetAxis("MAC360_Xbutton") == 0 && Input.GetMouseButton(1) == false)
+			{
+				attacking = false;
+			}
 			
 			
 			
@@ -520,6 +526,7 @@ public GameObject[] LenzoCostumeArray = new GameObject[7];
 				//stick left / left / a
 				else if (Input.GetKey("left") || Input.GetKey("a") || Input.GetAxis("MAC360_LeftStick_Horizontal") < -0.1){
 					
+					SnapLenzoRotationToCam();
 					MoveLeft();
 					
 				}
@@ -527,6 +534,7 @@ public GameObject[] LenzoCostumeArray = new GameObject[7];
 				//stick right / right / d
 				else if (Input.GetKey("right") || Input.GetKey("d") || Input.GetAxis("MAC360_LeftStick_Horizontal") > 0.1){
 					
+					SnapLenzoRotationToCam();
 					MoveRight();
 					
 				}
@@ -733,7 +741,10 @@ public GameObject[] LenzoCostumeArray = new GameObject[7];
 	void standStill(){
 		moving = false;
 		animationsController[lenzosCostumeNumber].PlayIdleAnimation();
-		Defending = false;
+		if(Input.GetMouseButton(1) == false)
+		{
+			Defending = false;
+		}
 		
 	}
 

@@ -134,7 +134,9 @@ public class PlayerGameObjectCandyCollector : MonoBehaviour
 				} else if (!Input.GetMouseButton (1)) {
 						Defending = false;
 				}
-				attacking = false;
+				if (!Input.GetMouseButton (0) && !Input.GetMouseButton (1)) {
+						attacking = false;
+				}
 			
 				//IDLE CONTROLS
 		
@@ -210,7 +212,7 @@ public class PlayerGameObjectCandyCollector : MonoBehaviour
 		
 				animationGameObject.transform.localEulerAngles = new Vector3 (0, 270, 0);
 		
-				transform.Translate (MovementVector * MovementSpeed, Space.Self);
+				transform.Translate (MovementVector * MovementSpeed * Time.deltaTime, Space.Self);
 				playerIsMoving ();
 		
 		}	
@@ -227,7 +229,7 @@ public class PlayerGameObjectCandyCollector : MonoBehaviour
 		
 				animationGameObject.transform.localEulerAngles = new Vector3 (0, 90, 0);
 		
-				transform.Translate (MovementVector * MovementSpeed, Space.Self);
+				transform.Translate (MovementVector * MovementSpeed * Time.deltaTime, Space.Self);
 				playerIsMoving ();
 		}	
 		void MoveUpperRight ()
@@ -291,7 +293,9 @@ public class PlayerGameObjectCandyCollector : MonoBehaviour
 				moving = false;
 				animationGameObject.transform.localEulerAngles = new Vector3 (0, 180, 0);
 				animationsController [lenzosCostumeNumber].PlayIdleAnimation ();
-				Defending = false;
+				if (!Input.GetMouseButton (1)) {
+						Defending = false;
+				}
 		}
 	
 		void Jump ()

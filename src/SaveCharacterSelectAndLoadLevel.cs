@@ -45,7 +45,7 @@ public class SaveCharacterSelectAndLoadLevel : MonoBehaviour {
 			// or 3.
 			Application.LoadLevel(Random.Range(1,4));
 		}
-		else if(characterSelectcontroller.costumeUnlockedVar[characterSelectcontroller.currentCharacterNumber] == true || mainMenu == true)
+		else if(mainMenu == true || characterSelectcontroller.costumeUnlockedVar[characterSelectcontroller.currentCharacterNumber] == true)
 		{
 			PlayerPrefs.SetInt("CharacterNumber",characterSelectcontroller.currentCharacterNumber);
 			PlayerPrefs.Save();

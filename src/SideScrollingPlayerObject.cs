@@ -209,7 +209,10 @@ public class SideScrollingPlayerObject : MonoBehaviour {
 			{
     			Defending = false;
 			}
-		attacking = false;
+		if (!Input.GetMouseButton(0) && Input.GetAxis("PC360_Xbutton") == 0 && !Input.GetMouseButton(1))
+		{
+			attacking = false;
+		}
 
 		//IDLE CONTROLS
 
@@ -310,7 +313,10 @@ public class SideScrollingPlayerObject : MonoBehaviour {
 					{
 		    			Defending = false;
 					}
-				attacking = false;
+				if (!Input.GetMouseButton(0) && Input.GetAxis("MAC360_Xbutton") == 0 && !Input.GetMouseButton(1))
+				{
+					attacking = false;
+				}
 		
 				//IDLE CONTROLS
 		
@@ -507,7 +513,10 @@ public class SideScrollingPlayerObject : MonoBehaviour {
 	{
 		moving = false;
 		animationsController[lenzosCostumeNumber].PlayIdleAnimation();
-		Defending = false;
+		if (!Input.GetMouseButton(1))
+		{
+			Defending = false;
+		}
 	}
 
 	void Jump()
@@ -590,6 +599,14 @@ public class SideScrollingPlayerObject : MonoBehaviour {
 		}
 	}
 	
+	void OnCollisionExit(Collision other)
+	{
+		if (other.gameObject.name == "MovingPlatform")
+		{
+			gameObject.transform.parent = null;
+		}
+	}
+
 	void OnCollisionStay(Collision other)
 	{
 		if (other.gameObject.name == "activeAttackSphere")

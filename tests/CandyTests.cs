@@ -58,7 +58,8 @@ public class CandyDropTests
 		Scenes.Add<PlayerGameObjectCandyCollector>(lenzo, l =>
 		{
 			l.testingCharCostumes = false;
-			l.MovementSpeed = 0.1f;
+			l.MovementSpeed = 5;
+			l.attackDelay = 1;
 			l.animationsController = new Playeranimations[7];
 			l.animationGameObject = Scenes.Costumes(lenzo, l.LenzoCostumeArray, l.animationsController, new LenzoFist[7]);
 		});
@@ -90,7 +91,7 @@ public class CandyDropTests
 	}
 
 	[Fact]
-	public void TheCollectorMovesLeftAndRightAndIdlesOtherwise()
+	public void TheCollectorMovesLeftAndRightIdlesOtherwiseAndKeepsAHeldAttackAndDefence()
 	{
 		Play.Scene("CandyDrop", CandyDrop);
 		PlayerGameObjectCandyCollector lenzo = Play.Find<PlayerGameObjectCandyCollector>("Lenzo_GO_CandyDrop");
@@ -103,5 +104,7 @@ public class CandyDropTests
 		Assert.InRange(lenzo.transform.position.x, 49.9f, 50.1f);
 		Host.Run(0.1f);
 		Assert.True(clips.IsPlaying("Idle"));
+		Play.Hold(0.1f, "mouse0", "mouse1");
+		Assert.True(lenzo.attacking && lenzo.Defending);
 	}
 }

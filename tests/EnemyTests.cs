@@ -38,21 +38,23 @@ public class EnemyTests
 	}
 
 	[Fact]
-	public void AnEnemyRoamsRoundItsStartSitsStillAndGoesHome()
+	public void AnEnemyRoamsRoundItsStartSitsStillGoesHomeAndRoamsOn()
 	{
 		Play.Scene("Roam", () => Scenes.Enemy(EnemyAnimation.EnemyType.Ghost, new Vector3(5, 1, 5)));
 		EnemyAI ghost = Play.Find<EnemyAI>("Ghost");
-		bool sat = false, wentHome = false;
+		bool sat = false, wentHome = false, roamedOn = false;
 		float farthest = 0;
 		for (int i = 0; i < 120; i++)
 		{
 			Host.Run(0.5f);
 			sat |= ghost.sitInTheSamespot && ghost.animation.IsPlaying("idle_hover");
+			roamedOn |= wentHome && !ghost.isMovingToStartingPoint;
 			wentHome |= ghost.isMovingToStartingPoint;
 			farthest = Math.Max(farthest, Vector3.Distance(ghost.transform.position, new Vector3(5, 1, 5)));
 		}
 		Assert.True(sat);
 		Assert.True(wentHome);
+		Assert.True(roamedOn);
 		Assert.InRange(farthest, 1f, 7.1f);
 	}
 

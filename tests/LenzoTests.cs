@@ -69,21 +69,33 @@ public class LenzoTests
 		Assert.InRange(lenzo.transform.eulerAngles.y, 89.9f, 90.1f);
 		Assert.InRange(lenzo.transform.position.x, -2.1f, -1.9f);
 		Assert.InRange(lenzo.transform.position.z, -0.1f, 0.1f);
+
+		Application.platform = RuntimePlatform.OSXPlayer;
+		lenzo.LenzoCam.transform.localEulerAngles = new Vector3(0, 180, 0);
+		Play.Hold(0.1f, "d");
+		Assert.InRange(lenzo.transform.eulerAngles.y, 179.9f, 180.1f);
+		lenzo.LenzoCam.transform.localEulerAngles = new Vector3(0, 270, 0);
+		Play.Hold(0.1f, "a");
+		Assert.InRange(lenzo.transform.eulerAngles.y, 269.9f, 270.1f);
 	}
 
+	// A held button punches again only after attackDelay; defending holds while standing.
 	[Fact]
 	public void LenzoPunchesAndDefends()
 	{
 		PlayerGameObject lenzo = Spawn(0);
-		Play.Hold(0.1f, "mouse0");
-		Assert.Equal("LenzoPunch", lenzo.AttackScript[0].name);
-		Assert.True(lenzo.animationsController[0].animation.IsPlaying("Punch01"));
-		Host.Run(0.4f);
-		Assert.Equal("LenzoHand", lenzo.AttackScript[0].name);
-
-		Host.Hold("mouse1", "w");
-		Host.Run(0.1f);
-		Assert.True(lenzo.Defending);
+		lenzo.attackDelay = 1;
+		foreach (RuntimePlatform platform in new[] { RuntimePlatform.WindowsPlayer, RuntimePlatform.OSXPlayer })
+		{
+			Application.platform = platform;
+			Play.Hold(0.1f, "mouse0");
+			Assert.Equal("LenzoPunch", lenzo.AttackScript[0].name);
+			Assert.True(lenzo.animationsController[0].animation.IsPlaying("Punch01"));
+			Play.Hold(0.4f, "mouse0", "mouse1");
+			Assert.Equal("LenzoHand", lenzo.AttackScript[0].name);
+			Assert.True(lenzo.Defending);
+			Host.Run(1f);
+		}
 	}
 
 	[Fact]
@@ -131,6 +143,7 @@ public class LenzoTests
 		Play.Hold(0.1f, "q");
 		Host.Run(0.1f);
 		Assert.Equal(1f, Time.timeScale);
+		Assert.Equal(0.02f, Time.fixedDeltaTime);
 
 		Application.platform = RuntimePlatform.OSXPlayer;
 		Host.SetAxis("MAC360_Startbutton", 1);

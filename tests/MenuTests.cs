@@ -79,12 +79,23 @@ public class MenuTests
 		Assert.Equal(Color.black, menu.meshrenderers[6].material.color);
 	}
 
+	// The main menu starts with any costume, even one past costumeUnlockedVar's default six.
 	[Fact]
-	public void TheMainMenuLeavesCostumesUnpainted()
+	public void TheMainMenuLeavesCostumesUnpaintedAndStartsWithAnyCostume()
 	{
-		Play.Scene("Menu", () => Scenes.Menu().mainMenu = true);
+		Play.Scene("Menu", () =>
+		{
+			MainMenuController menu = Scenes.Menu();
+			menu.mainMenu = true;
+			menu.costumeUnlockedVar = new bool[6];
+			GameObject.Find("StartButton").GetComponent<SaveCharacterSelectAndLoadLevel>().mainMenu = true;
+		});
 		Assert.False(PlayerPrefs.HasKey("UnlockedLenzoCostume0"));
 		Assert.Equal(Color.white, Play.Find<MainMenuController>("MainMenuController").meshrenderers[1].material.color);
+		Play.Press(GameObject.Find("PreviousCharacterButton"));
+		Play.Press(GameObject.Find("StartButton"));
+		Host.Run(1.6f);
+		Assert.Equal("Level1", Application.loadedLevelName);
 	}
 
 	[Fact]

@@ -11,7 +11,7 @@ public class SecretTests
 		Scenes.Add<LoadLevelTrigger>(trigger, t =>
 		{
 			t.returnToPreviousLevel = returnToPreviousLevel;
-			t.sceneToLoad = returnToPreviousLevel ? string.Empty : "SecretArea2";
+			t.sceneToLoad = returnToPreviousLevel ? "Level3" : "SecretArea2";
 			t.secretLevelKeyname = returnToPreviousLevel ? string.Empty : "EnteredSecretLevel2";
 		});
 		GameObject indicator = Scenes.Make("SecretIndicator", Vector3.one);
@@ -57,6 +57,17 @@ public class SecretTests
 		Assert.Equal(string.Empty, Play.Find<UILabel>("SecretIndicator").text);
 	}
 
+	[Fact]
+	public void AFailedSecretAreaSendsLenzoBackToTheStoredLevel()
+	{
+		Host.Reset();
+		PlayerPrefs.SetString("lastLevelLoaded", "Level2");
+		Play.Load("SecretArea2", () => SecretLevel2("SecretArea2", new Vector3(-4, 1, 0), true));
+		GameObject.Find("SecretPortal").SendMessage("SecretLevelFailed");
+		Host.Run(0.1f);
+		Assert.Equal("Level2", Application.loadedLevelName);
+	}
+
 	static SideScrollingPlayerObject SideScrollingLevel(string lastLevel)
 	{
 		Host.Reset();
@@ -74,6 +85,7 @@ public class SecretTests
 				p.walkSpeed = 4;
 				p.Sprintspeed = 8;
 				p.jumpheight = 6;
+				p.attackDelay = 1;
 				p.animationsController = new Playeranimations[7];
 				p.AttackScript = new LenzoFist[7];
 				p.animationGameObject = Scenes.Costumes(lenzo, p.LenzoCostumeArray, p.animationsController, p.AttackScript);
@@ -89,7 +101,7 @@ public class SecretTests
 	}
 
 	[Fact]
-	public void SideScrollingLenzoRunsJumpsPunchesRidesAPlatformAndUnlocksACostumeAtTheTrigger()
+	public void SideScrollingLenzoRunsJumpsPunchesDefendsRidesAPlatformAndUnlocksACostumeAtTheTrigger()
 	{
 		SideScrollingPlayerObject lenzo = SideScrollingLevel("Level1");
 		Play.Hold(0.5f, "a");
@@ -104,6 +116,14 @@ public class SecretTests
 		Assert.Equal("LenzoPunch", lenzo.AttackScript[0].name);
 		Host.Run(1.5f);
 		Assert.False(lenzo.IsJumping);
+		foreach (RuntimePlatform platform in new[] { RuntimePlatform.WindowsPlayer, RuntimePlatform.OSXPlayer })
+		{
+			Application.platform = platform;
+			Play.Hold(0.5f, "mouse0", "mouse1");
+			Assert.Equal("LenzoHand", lenzo.AttackScript[0].name);
+			Assert.True(lenzo.Defending);
+			Host.Run(1f);
+		}
 
 		lenzo.transform.position = GameObject.Find("MovingPlatform").transform.position + new Vector3(0, 2, 0);
 		Host.Run(0.5f);
@@ -111,6 +131,9 @@ public class SecretTests
 		float x = lenzo.transform.position.x;
 		Host.Run(1f);
 		Assert.InRange(lenzo.transform.position.x, x - 1.05f, x - 0.95f);
+		Play.Hold(1f, "a");
+		Host.Run(1f);
+		Assert.Null(lenzo.transform.parent);
 
 		lenzo.transform.position = new Vector3(20, 1, 0);
 		Host.Run(0.1f);

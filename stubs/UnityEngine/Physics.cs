@@ -1,7 +1,8 @@
 // Stand-in for the Unity engine (not Unity's code): plain physics. Colliders are boxes of a
 // host-set size round their object's position; rigidbodies fall, slow by their drag and move by
 // their velocity, and a falling one rests on the top of a solid collider it comes down onto.
-// Overlapping colliders get the trigger or collision messages on both objects.
+// Overlapping colliders get the trigger or collision messages on both objects, and the exit
+// message once they part.
 using System;
 using System.Collections.Generic;
 
@@ -117,8 +118,9 @@ namespace UnityEngine
 			}
 			foreach (Tuple<Collider, Collider> pair in contacts)
 			{
-				if (!touching.Contains(pair) && (pair.Item1.isTrigger || pair.Item2.isTrigger) && colliders.Contains(pair.Item1) && colliders.Contains(pair.Item2))
-					Notify(pair, "OnTriggerExit", true);
+				bool trigger = pair.Item1.isTrigger || pair.Item2.isTrigger;
+				if (!touching.Contains(pair) && colliders.Contains(pair.Item1) && colliders.Contains(pair.Item2))
+					Notify(pair, trigger ? "OnTriggerExit" : "OnCollisionExit", trigger);
 			}
 			contacts = touching;
 		}
