@@ -64,10 +64,9 @@ void Update ()
 					else
 					{
 						
-						float ZposfeOmatiopm = Mathf.Lerp(gameObject.transform.position.z , targetObject.transform.position.z , (timeToTurn*Time.deltaTime));
-						Vector3 directionTOMove = new Vector3 (targetObject.gameObject.transform.position.x , gameObject.transform.position.y , targetObject.transform.position.z);
+						Vector3 pointToLookAt = new Vector3 (targetObject.gameObject.transform.position.x , gameObject.transform.position.y , targetObject.transform.position.z);
 						
-						this.transform.LookAt(directionTOMove);
+						this.transform.LookAt(pointToLookAt);
 	
 		
 						gameObject.transform.position = Vector3.MoveTowards(gameObject.transform.position , targetObject.transform.position , movementSpeed *Time.deltaTime);

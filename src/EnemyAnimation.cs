@@ -114,7 +114,7 @@ public void PlayAttackAnimation()
 	if (currentEnemyType == EnemyType.Ghost)
 	{
 		animation.CrossFade(ghostAttackAnimation);
-		StartCoroutine(InitcharacteAttackSequence ());
+		StartCoroutine(InitCharacterAttackSequence ());
 	}
 	else if(currentEnemyType == EnemyType.JackOlantern)
 	{
@@ -122,7 +122,7 @@ public void PlayAttackAnimation()
 		
 	}
 
-	StartCoroutine(InitcharacteAttackSequence ());
+	StartCoroutine(InitCharacterAttackSequence ());
 }
 
 public void PlayDeathAnimation()
@@ -137,7 +137,7 @@ public void PlayDeathAnimation()
 	}
 }
 
-IEnumerator InitcharacteAttackSequence()
+IEnumerator InitCharacterAttackSequence()
 {
 	if (!enemyIsDead && !attacking)
 	{
