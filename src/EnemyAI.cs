@@ -51,7 +51,7 @@ void Update ()
 			movementSpeed = pursuitMovementSpeed;
 			}
 			
-			float distancefromTarget = Vector3.Distance(new Vector3(gameObject.transform.position.x , gameObject.transform.position.y , gameObject.transform.position.z) , new Vector3(targetObject.transform.position.x , gameObject.transform.position.y , targetObject.transform.position.z));		//if the target Object is not null , chace it !!!
+			float distancefromTarget = Vector3.Distance(gameObject.transform.position , new Vector3(targetObject.transform.position.x , gameObject.transform.position.y , targetObject.transform.position.z));		//if the target Object is not null , chace it !!!
 					
 					Debug.Log(" Distance from Lenzo = " + distancefromTarget.ToString());
 				
@@ -86,7 +86,7 @@ void Update ()
 			
 		  if (!sitInTheSamespot)
 		  {
-			float distancefromMovementTarget = Vector3.Distance(new Vector3(gameObject.transform.position.x , gameObject.transform.position.y , gameObject.transform.position.z) , new Vector3(targetPositionvector.x , gameObject.transform.position.y , targetPositionvector.z));
+			float distancefromMovementTarget = Vector3.Distance(gameObject.transform.position , new Vector3(targetPositionvector.x , gameObject.transform.position.y , targetPositionvector.z));
 		
 				if (distancefromMovementTarget <= distancethreshold)
 				{				
@@ -94,7 +94,7 @@ void Update ()
 					ChangeTargetPosition();
 					if(isMovingToStartingPoint)
 					{
-					transform.eulerAngles = new Vector3 (initialTransformRotation.x , initialTransformRotation.y , initialTransformRotation.z);
+					transform.eulerAngles = initialTransformRotation;
 					ResetMovementVariables();
 					}					
 								

@@ -37,7 +37,7 @@ void Update ()
 {
 	if (!enemyIsDead)
 	{
-		if (attackCollider.name != "activeAttackSphere" && attacking == true || attackCollider.name != "activeAttackSphere" && attacking == true)
+		if (attackCollider.name != "activeAttackSphere" && attacking == true)
 		{
 		// Activate the attack sphere when the tool is attacking
 	

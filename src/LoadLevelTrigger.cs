@@ -106,12 +106,9 @@ public class LoadLevelTrigger : MonoBehaviour {
 	void SecretLevelWasAccessed()
 	{
 
-		string CurrentLevelName = string.Empty;
-		CurrentLevelName = Application.loadedLevelName;
-
 		// Keys are chosen by the current scene name; any other scene writes nothing, though Save
 		// still runs.
-		switch(CurrentLevelName)
+		switch(Application.loadedLevelName)
 		{
 			case "Level1":
 				PlayerPrefs.SetString("EnteredSecretLevel1","Entered");

@@ -105,8 +105,7 @@ public class PlayerGameObjectCandyCollector : MonoBehaviour
 				if (testingCharCostumes) {
 						AssignLenzoCurrentCostume (testCostumeNum);
 				} else {
-						int tempCharNum = PlayerPrefs.GetInt ("CharacterNumber", 0);
-						AssignLenzoCurrentCostume (tempCharNum);
+						AssignLenzoCurrentCostume (PlayerPrefs.GetInt ("CharacterNumber", 0));
 				}
 		
 		

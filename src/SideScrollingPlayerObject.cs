@@ -140,8 +140,7 @@ public class SideScrollingPlayerObject : MonoBehaviour {
 		}
 		else 
 		{
-			int tempCharNum = PlayerPrefs.GetInt("CharacterNumber", 0);
-			AssignLenzoCurrentCostume(tempCharNum);
+			AssignLenzoCurrentCostume(PlayerPrefs.GetInt("CharacterNumber", 0));
 		}
 		
 		LevelTrigger = GameObject.Find("LoadSceneTrigger");

@@ -68,7 +68,7 @@ public class SpawnPoints : MonoBehaviour {
 			if(!helicopterExists && !gameIsOver)
 			{
 				helicopterExists = true;
-				activeHelicopter = Instantiate(helicopterPrefab, new Vector3(gameObject.transform.position.x,gameObject.transform.position.y,gameObject.transform.position.z), Quaternion.identity) as GameObject;
+				activeHelicopter = Instantiate(helicopterPrefab, gameObject.transform.position, Quaternion.identity) as GameObject;
 				activeHelicopter.gameObject.name = "helicopter";
 				helicopterExists = true;
 			}
